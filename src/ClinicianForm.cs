@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Net;
 using System.Windows.Forms;
 using Dashboard;
 using log4net;
@@ -18,6 +19,8 @@ namespace ClinicianAOPC
 			ILog Log                  = LogManager.GetLogger(typeof (ClinicianForm));
 		private readonly NotificationService _notificationService;
 		private readonly ReportFactory       _reportFactory;
+		private readonly DataRetriever       _dataRetriever = new DataRetriever();
+		private PatientList                  _patientList;
 		private IContainer components;
 
 		/// <summary>
@@ -57,6 +60,38 @@ namespace ClinicianAOPC
 			_notificationService.AddReport(report);
 		}
 
+		/// <summary>
+		/// Lists the server's patients that are new or newer than the local files; choosing one
+		/// downloads its files. The same list window is shown each time.
+		/// </summary>
+		public void ShowPatientList()
+		{
+			if (_patientList == null)
+			{
+				_patientList = new PatientList();
+				_patientList.OnSelect += DownloadPatient;
+			}
+			_patientList.SetItems(_dataRetriever.Select(_dataRetriever.GetPatients()));
+			_patientList.Show();
+			_patientList.Activate();
+		}
+
+		private void DownloadPatient(PatientInfo patientInfo)
+		{
+			try
+			{
+				_dataRetriever.Download(patientInfo.Id);
+			}
+			catch (WebException e)
+			{
+				Log.Warn("Can't download patient " + patientInfo.Id, e);
+				ActOneTrayIcon.Notify(Properties.Resources.TrayIconName, Properties.Resources.UploadError);
+				return;
+			}
+			ProduceReport(patientInfo.Id);
+			ActOneTrayIcon.Notify(Properties.Resources.TrayIconName, Properties.Resources.UploadSuccess);
+		}
+
 		protected override void ProduceNotifications(PatientFile patientFile)
 		{
 			var report = _reportFactory.CreateSeveralDaysReport(patientFile.Id, 7);
@@ -88,6 +123,8 @@ namespace ClinicianAOPC
 		{
 			// Stops the dashboard from blocking its own disposal while the application shuts down.
 			Dashboard.IsPreventDispose = false;
+			// The patient list cancels its own closing, which would stop the application's exit.
+			if (_patientList != null) _patientList.Dispose();
 			_notificationService.PrepareExit();
 		}
 

@@ -37,6 +37,11 @@ namespace ClinicianAOPC
 								ClinicianForm.GetMonitorApplication().RestartStudio();
 							});
 						}),
+					new MenuItem(Properties.Resources.GetCGMData,
+						(sender, args) =>
+						{
+							ClinicianForm.GetMonitorApplication().ShowPatientList();
+						}),
 					new MenuItem("Exit", Exit)
 				}),
 				Visible = true

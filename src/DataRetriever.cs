@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Xml.Serialization;
+using ClinicianAOPC.Properties;
 using ComLib.Xml;
 using log4net;
 using MonitorCommon;
@@ -53,34 +56,41 @@ namespace ClinicianAOPC
 			return result.ToList();
 		}
 
-		protected List<PatientFile> GetPatientFiles()
+		/// <summary>
+		/// Reads the server's patient list, patients.xml.
+		/// </summary>
+		public List<PatientInfo> GetPatients()
+		{
+			using (var client = new WebClient())
+			using (var stream = client.OpenRead(ServerFile("patients.xml")))
+				return (List<PatientInfo>)new XmlSerializer(typeof(List<PatientInfo>)).Deserialize(stream);
+		}
+
+		/// <summary>
+		/// Saves the patient's two files from the server into the patient data folder, under the
+		/// names Dexcom Studio reads. Both are fetched before either is written, so a failed
+		/// download leaves the local files as they were.
+		/// </summary>
+		public void Download(string id)
 		{
 			var dataDirectory = DexcomLauncher.GetPatientDataFolder();
-			// With no folder the list is empty, so Select treats every patient as missing locally.
-			if (dataDirectory == null)
-			{
-				Log.Warn("Can't get dexcom data dir");
-				return new List<PatientFile>();
-			}
+			Dictionary<string, byte[]> files;
+			using (var client = new WebClient())
+				files = new[] { id + ".Patient.Context.xml", id + ".Patient.AppData.xml" }
+					.ToDictionary(name => name, name => client.DownloadData(ServerFile(name)));
+			foreach (var file in files)
+				File.WriteAllBytes(Path.Combine(dataDirectory.FullName, file.Key), file.Value);
+			Log.Info("Downloaded patient " + id);
+		}
 
-			var contextFiles = dataDirectory.EnumerateFiles("*.Patient.Context.xml");
-			var data = contextFiles
-				.Select(context => new
-				{
-					context,
-					dataFile = new FileInfo(context.FullName.Replace("Context", "AppData"))
-				})
-				.Where(e => e.dataFile.Exists);
-			var patients = data
-				.Select(e => new PatientFile
-				{
-					ContextFile    = e.context,
-					DataFile       = e.dataFile,
-					DataLastUpdate = e.dataFile.LastWriteTimeUtc,
-					Id             = e.dataFile.Name.Split('.')[0]
-				})
-				.ToList();
-			return patients;
+		private static Uri ServerFile(string name)
+		{
+			return new Uri(new Uri(Settings.Default.ServerUrl), name);
+		}
+
+		protected List<PatientFile> GetPatientFiles()
+		{
+			return PatientFileService.GetPatientFileService().GetAllPatientFiles();
 		}
 	}
 }

@@ -41,5 +41,13 @@ namespace ClinicianAOPC.Properties
 		{
 			get { return (int)this["NotificationTimeout"]; }
 		}
+
+		[global::System.Configuration.ApplicationScopedSettingAttribute()]
+		[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+		[global::System.Configuration.DefaultSettingValueAttribute("http://localhost:8085/")]
+		public string ServerUrl
+		{
+			get { return (string)this["ServerUrl"]; }
+		}
 	}
 }
