@@ -123,8 +123,6 @@ namespace ClinicianAOPC
 		{
 			// Stops the dashboard from blocking its own disposal while the application shuts down.
 			Dashboard.IsPreventDispose = false;
-			// The patient list cancels its own closing, which would stop the application's exit.
-			if (_patientList != null) _patientList.Dispose();
 			_notificationService.PrepareExit();
 		}
 

@@ -41,10 +41,11 @@ namespace ClinicianAOPC
 			{
 				downloadButton.Enabled = list.SelectedItem != null;
 			};
-			// Closing is cancelled and the form only hidden, so the same instance can be shown
-			// again.
-			Closing += (sender, args) =>
+			// A close by the user is cancelled and the form only hidden, so the same instance can
+			// be shown again. Any other close, such as the application's exit, goes through.
+			FormClosing += (sender, args) =>
 			{
+				if (args.CloseReason != CloseReason.UserClosing) return;
 				args.Cancel = true;
 				Hide();
 			};

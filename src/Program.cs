@@ -103,10 +103,6 @@ namespace ClinicianAOPC
 					Application.EnableVisualStyles();
 					Application.SetCompatibleTextRenderingDefault(false);
 
-					AppDomain.CurrentDomain.FirstChanceException += (sender, args) =>
-					{
-						Log.Warn("Unhandled exception",  args.Exception);
-					};
 					AppDomain.CurrentDomain.UnhandledException += (sender, args) =>
 					{
 						Log.Error("Unhandled exception",  args.ExceptionObject as Exception);

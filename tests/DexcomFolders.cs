@@ -60,14 +60,21 @@ namespace ClinicianAOPC.Tests
 		}
 
 		/// <summary>
-		/// Runs the form's message loop until the application ends it, or ten seconds pass.
+		/// Runs the form's message loop until the application ends it, or ten seconds pass; true
+		/// when the application ended it.
 		/// </summary>
-		public static void Run(Form form)
+		public static bool Run(Form form)
 		{
+			var ended    = true;
 			var deadline = new Timer { Interval = 10000, Enabled = true };
-			deadline.Tick += (sender, args) => Application.ExitThread();
+			deadline.Tick += (sender, args) =>
+			{
+				ended = false;
+				Application.ExitThread();
+			};
 			Application.Run(form);
 			deadline.Dispose();
+			return ended;
 		}
 
 		/// <summary>

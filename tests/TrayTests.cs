@@ -39,17 +39,23 @@ namespace ClinicianAOPC.Tests
 		}
 
 		[Fact]
-		public void ExitWithDashboardOpenEndsRunAndHidesIcon()
+		public void ExitWithDashboardAndPatientListOpenEndsRunAndHidesIcon()
 		{
 			using (new DexcomFolders())
 			{
 				var form = DexcomFolders.NewForm();
 				var exit = form.TrayIcon.TrayIcon.ContextMenu.MenuItems.Cast<MenuItem>().Single(i => i.Text == "Exit");
 				form.OpenDashboard();
+				// The user's close only hides the patient list, which must not hold up the exit.
+				var patientList = new PatientList();
+				patientList.Show();
+				patientList.Close();
+				Assert.False(patientList.IsDisposed);
 				form.Shown += (sender, args) => exit.PerformClick();
-				DexcomFolders.Run(form);
+				Assert.True(DexcomFolders.Run(form));
 				Assert.False(form.TrayIcon.TrayIcon.Visible);
 				Assert.True(form.Dashboard.IsDisposed);
+				Assert.True(patientList.IsDisposed);
 			}
 		}
 
@@ -71,7 +77,7 @@ namespace ClinicianAOPC.Tests
 						Thread.Sleep(100);
 					}
 				});
-				DexcomFolders.Run(form);
+				Assert.True(DexcomFolders.Run(form));
 				Assert.False(form.TrayIcon.TrayIcon.Visible);
 			}
 		}
