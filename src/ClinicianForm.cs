@@ -9,7 +9,6 @@ using MonitorCommon;
 using MonitorCommon.Data;
 using ReportNotification.Notification;
 using ReportNotification.Properties;
-using Environment = System.Environment;
 
 namespace ClinicianAOPC
 {

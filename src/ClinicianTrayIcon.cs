@@ -5,7 +5,6 @@ using ComLib.Extensions;
 using ComLib.Scheduling;
 using log4net;
 using MonitorCommon;
-using Environment = System.Environment;
 
 namespace ClinicianAOPC
 {
