@@ -46,11 +46,11 @@ namespace ClinicianAOPC
 				var localTimestamp = DateTimeOffset.Parse(timestamp,
 					CultureInfo.InvariantCulture);
 
-				var cr = DateTimeOffset.Parse(info.LastUpdate, 
+				var remoteTimestamp = DateTimeOffset.Parse(info.LastUpdate, 
 					CultureInfo.InvariantCulture);
 				
 				// DateTimeOffset compares instants, so 10:00+02:00 equals 08:00+00:00.
-				return cr > localTimestamp;
+				return remoteTimestamp > localTimestamp;
 			});
 
 			return result.ToList();

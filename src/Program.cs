@@ -113,13 +113,13 @@ namespace ClinicianAOPC
 					// The thread waits on an event named after this process id, which is what a
 					// "shutdown" launch signals. It is a background thread so it does not keep the
 					// process alive after Run returns.
-					var shutdownSyncTread = new Thread(() =>
+					var shutdownSyncThread = new Thread(() =>
 						Utils.WaitShutdown(
 							Utils.GetShutdownEventName(AppName, Process.GetCurrentProcess().Id)))
 					{
 						IsBackground = true
 					};
-					shutdownSyncTread.Start();
+					shutdownSyncThread.Start();
 
 					if (isShowDashboard)
 						form.OpenDashboard();
