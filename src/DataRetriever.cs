@@ -25,10 +25,8 @@ namespace ClinicianAOPC
 		/// </summary>
 		public List<PatientInfo> Select(List<PatientInfo> patientInfos)
 		{
-			var patients = GetPatientFiles();
-
 			// ToDictionary throws if two files share an Id.
-			var patientsById = patients.ToDictionary(file => file.Id);
+			var patientsById = GetPatientFiles().ToDictionary(file => file.Id);
 			var result = patientInfos.Where(info =>
 			{
 				if (string.IsNullOrWhiteSpace(info.FirstName)

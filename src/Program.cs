@@ -35,8 +35,7 @@ namespace ClinicianAOPC
 					if ("shutdown".Equals(par))
 					{
 						Log.Debug("Start shutdown.");
-						var processes = Process.GetProcessesByName(AppName);
-						foreach (var p in processes)
+						foreach (var p in Process.GetProcessesByName(AppName))
 						{
 							// The lookup by name also finds this process, so it is skipped.
 							if (p.Id != Process.GetCurrentProcess().Id)

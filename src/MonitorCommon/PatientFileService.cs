@@ -36,7 +36,7 @@ namespace MonitorCommon
 					dataFile = new FileInfo(context.FullName.Replace("Context", "AppData"))
 				})
 				.Where(e => e.dataFile.Exists);
-			var patients = data
+			return data
 				.Select(e => new PatientFile
 				{
 					ContextFile    = e.context,
@@ -45,7 +45,6 @@ namespace MonitorCommon
 					Id             = e.dataFile.Name.Split('.')[0]
 				})
 				.ToList();
-			return patients;
 		}
 	}
 }
